@@ -9,8 +9,10 @@ public static class Play
     {
         var made = new GameObject(name, prefab);
         made.transform.position = new Vector3(x, y, 0);
-        var box = made.AddComponent<Collider2D>();
-        (box.width, box.height) = (width, height);
+        if(width > 0){
+            var box = made.AddComponent<Collider2D>();
+            (box.width, box.height) = (width, height);
+        }
         return made;
     }
 
